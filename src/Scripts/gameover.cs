@@ -28,8 +28,6 @@ public class gameover : MonoBehaviour
             adFreeButton.SetActive(true);
 
             RequestInterstitial();
-
-            overCounter = 0;
         }
     }
 
@@ -112,6 +110,10 @@ public class gameover : MonoBehaviour
             adIsShown = true;
 
             overCounter = 0;
+
+            PlayerPrefs.SetInt("over", overCounter);
+
+            PlayerPrefs.Save();
         }
     }
 
