@@ -39,7 +39,7 @@ public static class Program
             case null:
                 return true;
             case "wait":
-                for (int i = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) * 60f); i > 0 && !Engine.quit; i--)
+                for (int i = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) * 60f); i > 0; i--)
                 {
                     Engine.Frame(frame);
                 }

@@ -17,9 +17,9 @@ namespace UnityEngine
         {
             Dictionary<Object, Object> clones = new Dictionary<Object, Object>();
             GameObject clone = Clone(original, null, clones);
-            foreach (KeyValuePair<Object, Object> pair in clones)
+            foreach (KeyValuePair<Object, Object> pair in clones.Where(p => p.Key is Component))
             {
-                foreach (FieldInfo field in pair.Key is Component ? pair.Key.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance) : new FieldInfo[0])
+                foreach (FieldInfo field in pair.Key.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
                 {
                     object value = field.GetValue(pair.Key);
                     field.SetValue(pair.Value, value is Object known && clones.ContainsKey(known) ? clones[known] : value);
