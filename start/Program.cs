@@ -30,19 +30,17 @@ public static class Program
         Settle();
     }
 
-    // Runs one command; false once the program has quit.
+    // Runs one command, then its frames; false once the program has quit.
     public static bool Command(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        int frames = 1;
         switch (words.FirstOrDefault())
         {
             case null:
                 return true;
             case "wait":
-                for (int i = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) * 60f); i > 0; i--)
-                {
-                    Engine.Frame(frame);
-                }
+                frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) * 60f);
                 break;
             case "click":
                 string[] button = words[1].Split('.');
@@ -53,38 +51,41 @@ public static class Program
                     return true;
                 }
                 Engine.Send(script, button[1]);
-                Engine.Frame(frame);
                 break;
             case "down":
                 pressed = Engine.objects.LastOrDefault(o => o.layer == 8 && o.CompareTag("Shape")) ?? Find(typeof(splashscreen)).Select(s => ((Component)s).gameObject).FirstOrDefault();
-                Pointer("OnMouseDown");
+                Engine.Send(pressed, "OnMouseDown");
                 break;
             case "drag":
                 Input.mousePosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
-                Pointer("OnMouseDrag");
+                Engine.Send(pressed, "OnMouseDrag");
                 break;
             case "up":
                 released = pressed;
-                Pointer("OnMouseUp");
+                Engine.Send(pressed, "OnMouseUp");
                 break;
             case "land":
                 GameObject ground = Engine.objects.First(o => o.CompareTag("Base"));
-                Touch("OnTriggerEnter2D", ground.GetComponent<Collider2D>());
-                Touch("OnCollisionStay2D", new Collision2D { gameObject = ground });
+                Engine.Send(released, "OnTriggerEnter2D", ground.GetComponent<Collider2D>());
+                Engine.Send(released, "OnCollisionStay2D", new Collision2D { gameObject = ground });
                 break;
             case "fall":
-                Touch("OnTriggerExit2D", Engine.objects.First(o => o.CompareTag("Destroy")).GetComponent<Collider2D>());
+                Engine.Send(released, "OnTriggerExit2D", Engine.objects.First(o => o.CompareTag("Destroy")).GetComponent<Collider2D>());
                 break;
             case "key":
                 Input.key = Enum.Parse<KeyCode>(words[1]);
-                Engine.Frame(frame);
                 break;
             case "quit":
+                frames = 0;
                 Engine.quit = true;
                 break;
             default:
                 Console.WriteLine("commands: wait S, click SCRIPT.METHOD, down, drag X Y, up, land, fall, key Escape, quit");
                 return true;
+        }
+        for (; frames > 0; frames--)
+        {
+            Engine.Frame(frame);
         }
         if (Engine.quit)
         {
@@ -106,25 +107,6 @@ public static class Program
             Engine.Frame(frame);
         }
         Show();
-    }
-
-    static void Pointer(string message)
-    {
-        if (pressed != null)
-        {
-            Engine.Send(pressed, message);
-        }
-        Engine.Frame(frame);
-    }
-
-    // The last released shape meets a collider.
-    static void Touch(string message, object other)
-    {
-        if (released != null && Engine.objects.Contains(released))
-        {
-            Engine.Send(released, message, other);
-        }
-        Engine.Frame(frame);
     }
 
     static Object[] Find(Type type)

@@ -93,9 +93,10 @@ namespace UnityEngine
             }
         }
 
+        // Only an object in the scene gets messages.
         public static void Send(GameObject target, string message, object argument = null)
         {
-            foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>().ToList())
+            foreach (MonoBehaviour script in objects.Contains(target) ? target.components.OfType<MonoBehaviour>() : Enumerable.Empty<MonoBehaviour>())
             {
                 Send(script, message, argument);
             }
