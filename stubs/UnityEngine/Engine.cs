@@ -96,7 +96,11 @@ namespace UnityEngine
         // Only an object in the scene gets messages.
         public static void Send(GameObject target, string message, object argument = null)
         {
-            foreach (MonoBehaviour script in objects.Contains(target) ? target.components.OfType<MonoBehaviour>() : Enumerable.Empty<MonoBehaviour>())
+            if (!objects.Contains(target))
+            {
+                return;
+            }
+            foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>())
             {
                 Send(script, message, argument);
             }
