@@ -1,5 +1,7 @@
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -102,6 +104,10 @@ public class JobTests : Play
         Assert.Contains("icons shown: 1 2 7 8", two);
         Assert.Single(Regex.Matches(Launch(new[] { "wait 4" }.Concat(game).ToArray()), "interstitial shown"));
         Assert.Single(Regex.Matches(Do(game.Concat(game).Concat(game).ToArray()), "interstitial shown"));
+        Do(game.Concat(game).ToArray());
+        // The third game over comes before the ad has loaded: the fourth shows it.
+        typeof(gameover).GetField("interstitial", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Find<gameover>(), new InterstitialAd("YOUR_AD_UNIT_ID"));
+        Assert.Single(Regex.Matches(Do(game.Concat(game).ToArray()), "interstitial shown"));
     }
 
     [Fact]

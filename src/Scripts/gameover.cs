@@ -57,7 +57,7 @@ public class gameover : MonoBehaviour
                     counterAdded = true;
                 }
 
-                if (adIsShown == false && overCounter == 3)
+                if (adIsShown == false && overCounter >= 3)
                 {
                     ShowInterstitial();
                 }
