@@ -48,12 +48,12 @@ public class randomtitle : MonoBehaviour
         if (og == 1)
         {
             GameObject newPrefabWord1 = Instantiate(prefabList[6],
-                    firstWord.transform.position, Quaternion.Euler(new Vector3(90f, 0, 0))) as GameObject;
+                    firstWord.transform.position, Quaternion.Euler(new Vector3(90f, 0, 0)));
 
             newPrefabWord1.transform.SetParent(Title);
 
             GameObject newPrefabWord2 = Instantiate(prefabList[16],
-                    secondWord.transform.position, Quaternion.Euler(new Vector3(90f, 0, 0))) as GameObject;
+                    secondWord.transform.position, Quaternion.Euler(new Vector3(90f, 0, 0)));
 
             newPrefabWord2.transform.SetParent(Title);
         }
@@ -63,14 +63,14 @@ public class randomtitle : MonoBehaviour
             prefabIndex = Random.Range(0, 8);
 
             GameObject newPrefabWord1 = Instantiate(prefabList[prefabIndex],
-                    firstWord.transform.position, Quaternion.Euler(new Vector3(90f, 0, 0))) as GameObject;
+                    firstWord.transform.position, Quaternion.Euler(new Vector3(90f, 0, 0)));
 
             newPrefabWord1.transform.SetParent(Title);
 
             prefabIndex = Random.Range(9, 19);
 
             GameObject newPrefabWord2 = Instantiate(prefabList[prefabIndex],
-                    secondWord.transform.position, Quaternion.Euler(new Vector3(90f, 0, 0))) as GameObject;
+                    secondWord.transform.position, Quaternion.Euler(new Vector3(90f, 0, 0)));
 
             newPrefabWord2.transform.SetParent(Title);
         }

@@ -47,7 +47,7 @@ public class spawn : MonoBehaviour
             prefabIndex = Random.Range(0, 7);
 
             GameObject newPrefab =
-                Instantiate(prefabList[prefabIndex], Spawnpoint.transform.position, Quaternion.identity) as GameObject;
+                Instantiate(prefabList[prefabIndex], Spawnpoint.transform.position, Quaternion.identity);
 
             newPrefab.transform.SetParent(Spawn2);
 
