@@ -5,7 +5,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-// One test a job of jobs.md, played through the start from the splash screen.
+// One test for each thing the player does, played through the start from the splash screen.
 public class JobTests : Play
 {
     static readonly string[] game = { "click spawn.SpawnStart", "down", "up", "fall", "wait 1", "click settings.BackToMenu", "wait 1" };
